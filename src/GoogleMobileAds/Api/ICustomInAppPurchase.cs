@@ -1,0 +1,12 @@
+namespace GoogleMobileAds.Api
+{
+     /// <summary>
+     /// A purchase handed to a custom processor. The result is reported through RecordResolution.
+     /// </summary>
+     public interface ICustomInAppPurchase
+     {
+          string ProductId { get; }
+
+          void RecordResolution(PurchaseResolutionType resolution);
+     }
+}
