@@ -43,10 +43,9 @@ public class LevelController : MonoBehaviour
 
 			gameObject.collider2D.enabled = true;
 
-			// The first jump comes after level seconds and repeats every (Level−1) seconds.
-			// InvokeRepeating with a repeat rate of 0 is rejected by Unity, so this depends on
-			// Level being above 1.
-			InvokeRepeating("Jump", level,PlayerPrefs.GetInt("Level",1)-1);
+			// The first jump comes after level seconds and repeats every Level seconds, so the
+			// unlocked buttons jump one after another.
+			InvokeRepeating("Jump", level,PlayerPrefs.GetInt("Level",1));
 
 		}
 		else 

@@ -140,9 +140,9 @@ public class LoadRemotePolicy : MonoBehaviour
         // int.Parse throws on non-numeric text, which stops everything that follows, including the
         // policy flags.
         caseToUse = int.Parse(sp[1]);
-		// loadTime is read from field [3] and showTime from field [4].
-		loadTime = int.Parse(spDataShowTime[1]);
-		showTime = int.Parse(spLoadTime[1]);
+		// showTime is read from field [3] and loadTime from field [4].
+		showTime = int.Parse(spDataShowTime[1]);
+		loadTime = int.Parse(spLoadTime[1]);
 		
 		
 		/////////check 3(XML)images
