@@ -44,7 +44,7 @@ namespace Holoville.HOTween
             Engine.tickers.Add(() =>
             {
                 elapsed += Time.deltaTime;
-                float done = Math.Min(1, elapsed / duration);
+                float done = elapsed + 0.0001f >= duration ? 1 : elapsed / duration;
                 property.SetValue(target, start + (parms.endValue - start) * EaseCurves.Apply(parms.easeType, done));
                 if (done < 1) return true;
                 tweener.onComplete?.Invoke();
