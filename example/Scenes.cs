@@ -113,8 +113,7 @@ public static class Scenes
 			EndOfGame();
 			return;
 		}
-		GameObject prefabs = new GameObject("Prefabs");
-		prefabs.SetActive(false);
+		GameObject prefabs = Hidden("Prefabs");
 		GameObject tier = new[] { cake.tang1, cake.tang2, cake.tang3 }[(level - 1) % 3];
 		PickItem pick = Button("Pick").AddComponent<PickItem>();
 		pick.obRun = tier.transform.GetChild(level - 1).gameObject;
@@ -165,8 +164,7 @@ public static class Scenes
 		ImageControl image = photo.AddComponent<ImageControl>();
 		image.duplicate = Child("Picture", photo);
 		image.duplicate.AddComponent<SpriteRenderer>();
-		image.shadow = Child("Shadow", photo);
-		image.shadow.SetActive(false);
+		image.shadow = Hidden("Shadow", photo);
 		ButtonController save = Control("Save", ButtonController.State.SaveImage, photo);
 		save.obClose = photo;
 		save.obOpen = save.nextButton = save.nextHelp = home;
@@ -179,10 +177,8 @@ public static class Scenes
 		capture.gameObject.SetActive(false);
 		ButtonController end = Control("EndGame", ButtonController.State.EndGame);
 		end.isEnd = true;
-		end.menu1 = new GameObject("Menu1");
-		end.menu1.SetActive(false);
-		end.menu2 = new GameObject("Menu2");
-		end.menu2.SetActive(false);
+		end.menu1 = Hidden("Menu1");
+		end.menu2 = Hidden("Menu2");
 		end.obClose = new GameObject("Tools");
 		end.obOpen = capture.gameObject;
 		end.nextButton = home;
@@ -208,6 +204,14 @@ public static class Scenes
 		GameObject child = new GameObject(name);
 		child.transform.parent = parent?.transform;
 		return child;
+	}
+
+	/// <summary>An object that waits inactive to be shown, or a prefab's parent.</summary>
+	public static GameObject Hidden(string name, GameObject parent = null)
+	{
+		GameObject hidden = Child(name, parent);
+		hidden.SetActive(false);
+		return hidden;
 	}
 
 	/// <summary>A tappable object: a sprite and a collider.</summary>

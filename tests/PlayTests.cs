@@ -19,13 +19,6 @@ public class PlayTests : GameTest
 		}
 	}
 
-	static GameObject Hidden(string name)
-	{
-		GameObject hidden = new GameObject(name);
-		hidden.SetActive(false);
-		return hidden;
-	}
-
 	static GameObject LevelPicture(int level) => GameObject.Find("Level" + level).transform.GetChild(1).gameObject;
 
 	static int Jumped(int level) => Find<Animator>("Level" + level).GetInteger("state");
@@ -115,7 +108,7 @@ public class PlayTests : GameTest
 		ItemController item = Scenes.Item("Item", ItemController.State.RunAnimation);
 		item.multiHelp = true;
 		item.nextState = ItemController.State.ShowObject;
-		item.obAction = new[] { Hidden("A"), Hidden("B") };
+		item.obAction = new[] { Scenes.Hidden("A"), Scenes.Hidden("B") };
 		Animator animator = item.gameObject.AddComponent<Animator>();
 		animator.SetInteger("state", 9);
 		Engine.Step();
@@ -140,7 +133,7 @@ public class PlayTests : GameTest
 		ItemController waiting = Scenes.Item("Waiting", ItemController.State.NextHelp);
 		waiting.checkWaiting = waiting.isEnd = true;
 		waiting.stateAnimation = 1;
-		waiting.obAction = new[] { Hidden("Late") };
+		waiting.obAction = new[] { Scenes.Hidden("Late") };
 		ItemController nin = Scenes.Item("Nin", ItemController.State.NextHelp);
 		nin.obAction = new GameObject[6];
 		for (int i = 0; i < 6; i++) nin.obAction[i] = Scenes.Picture("Face" + i, null, "calm", "sad").gameObject;
@@ -233,7 +226,7 @@ public class PlayTests : GameTest
 		PickItem pick = Scenes.Button("Pick").AddComponent<PickItem>();
 		pick.obRun = slot.gameObject;
 		pick.index = 2;
-		pick.effect = Scenes.Child("Sparkle", Hidden("Prefabs"));
+		pick.effect = Scenes.Child("Sparkle", Scenes.Hidden("Prefabs"));
 		pick.effect.AddComponent<TimeLife>();
 		pick.help = new GameObject("Hint");
 		Engine.Step();
@@ -250,11 +243,11 @@ public class PlayTests : GameTest
 	{
 		NenController nen = new GameObject("Nen").AddComponent<NenController>();
 		nen.sub = new[] { Scenes.Picture("Sub1", null, "a", "b").gameObject, Scenes.Picture("Sub2", null, "a", "b").gameObject };
-		nen.effect = new[] { Hidden("Glow1"), Hidden("Glow2") };
+		nen.effect = new[] { Scenes.Hidden("Glow1"), Scenes.Hidden("Glow2") };
 		PickItem pick = Scenes.Button("Pick").AddComponent<PickItem>();
 		pick.obRun = nen.gameObject;
 		pick.index = 1;
-		pick.effect = Scenes.Child("Sparkle", Hidden("Prefabs"));
+		pick.effect = Scenes.Child("Sparkle", Scenes.Hidden("Prefabs"));
 		Engine.Step();
 		Tap("Pick");
 		Assert.Equal(new[] { "b", "b" }, nen.sub.Select(SpriteOf));
@@ -290,7 +283,7 @@ public class PlayTests : GameTest
 	[Fact]
 	public void Character_cries_then_laughs_when_an_item_says_so_then_calms()
 	{
-		GameObject tears = Hidden("Tears");
+		GameObject tears = Scenes.Hidden("Tears");
 		UseImageControl face = Scenes.Picture("Face", null, "calm", "crying");
 		Animator animator = face.gameObject.AddComponent<Animator>();
 		CharacterController character = new GameObject("Kid").AddComponent<CharacterController>();
@@ -349,7 +342,7 @@ public class PlayTests : GameTest
 		ButtonController next = Scenes.Control("NextState", ButtonController.State.NextState);
 		next.source.clip = new AudioClip { name = "click" };
 		next.obClose = new GameObject("Before");
-		next.obOpen = Hidden("After");
+		next.obOpen = Scenes.Hidden("After");
 		next.nextButton = Scenes.Control("Continue", ButtonController.State.Close).gameObject;
 		next.nextButton.SetActive(false);
 		ButtonController close = next.nextButton.GetComponent<ButtonController>();
