@@ -155,7 +155,7 @@ public static class Scenes
 		return tier;
 	}
 
-	/// <summary>EndGame, then the camera button "Cam" (Capture) and the photo with its Save button.</summary>
+	/// <summary>EndGame with its frame, then the camera button "Cam" (Capture) and the photo with its Save button.</summary>
 	static void EndOfGame()
 	{
 		GameObject home = Control("Home", ButtonController.State.Home).gameObject;
@@ -170,7 +170,6 @@ public static class Scenes
 		save.obOpen = save.nextButton = save.nextHelp = home;
 		photo.SetActive(false);
 		ButtonController capture = Control("Cam", ButtonController.State.Capture);
-		capture.gameObject.tag = "Cam";
 		capture.rt = new RenderTexture(80, 48, 24);
 		capture.obClose = capture.nextButton = home;
 		capture.obOpen = photo;
@@ -180,7 +179,8 @@ public static class Scenes
 		end.menu1 = Hidden("Menu1");
 		end.menu2 = Hidden("Menu2");
 		end.obClose = new GameObject("Tools");
-		end.obOpen = capture.gameObject;
+		end.obOpen = Hidden("Frame");
+		end.obCam = capture.gameObject;
 		end.nextButton = home;
 	}
 

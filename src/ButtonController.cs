@@ -35,6 +35,7 @@ public class ButtonController : MonoBehaviour
     public GameObject nextHelp;
     public GameObject menu1;
     public GameObject menu2;
+    public GameObject obCam;
     public bool isEnd;
     private TestConnect Connect;
     private  bool  showEndOnce=true;
@@ -205,7 +206,7 @@ public class ButtonController : MonoBehaviour
     void PlayEffect()
     {
         nextButton.SetActive(true);
-            GameObject.FindGameObjectWithTag("Cam").SetActive(true);
+            obCam.SetActive(true);
     }
 
     void Capture()

@@ -133,8 +133,8 @@ public class ItemController : MonoBehaviour
 		}
 
 
-		// In this mode stateAnimation is reused as the wait in seconds. ShowObject runs every
-		// frame after ct reaches it, so with multiHelp set valueAction keeps climbing.
+		// In this mode stateAnimation is reused as the wait in seconds. ShowObject runs once when
+		// ct reaches it.
 		if(checkWaiting && isEnd)
 		{
 			ct += Time.deltaTime;
@@ -142,6 +142,7 @@ public class ItemController : MonoBehaviour
 			if(ct>= stateAnimation)
 			{
 				ShowObject();
+				checkWaiting = false;
 			}
 		
 		}

@@ -131,7 +131,7 @@ public class PlayTests : GameTest
 		item.nextHelp[0].SetActive(false);
 		item.valueAction = 4;
 		ItemController waiting = Scenes.Item("Waiting", ItemController.State.NextHelp);
-		waiting.checkWaiting = waiting.isEnd = true;
+		waiting.checkWaiting = waiting.isEnd = waiting.multiHelp = true;
 		waiting.stateAnimation = 1;
 		waiting.obAction = new[] { Scenes.Hidden("Late") };
 		ItemController nin = Scenes.Item("Nin", ItemController.State.NextHelp);
@@ -159,6 +159,7 @@ public class PlayTests : GameTest
 		Engine.Run(6);
 		Assert.Equal(0, item.GetComponent<SpriteRenderer>().color.a);
 		Assert.True(item.nextHelp[0].activeSelf);
+		NoErrors();
 	}
 
 	[Fact]
@@ -315,8 +316,9 @@ public class PlayTests : GameTest
 		Tap("EndGame");
 		Assert.StartsWith("[ad] banner hidden", LastAd());
 		Assert.False(Find<FullScreen>("Main Camera").EnableBanner);
-		Assert.True(Shown("Menu1") && Shown("Menu2") && Shown("Cam") && !Shown("Tools"));
+		Assert.True(Shown("Menu1") && Shown("Menu2") && !Shown("Cam") && !Shown("Tools"));
 		Engine.Run(2);
+		Assert.True(Shown("Cam"));
 		Assert.Equal(-0.11f, GameObject.Find("Banh").transform.position.x, 3);
 		Assert.Equal(-0.94f, GameObject.Find("Banh").transform.position.y, 3);
 		Assert.True(Shown("Home"));
