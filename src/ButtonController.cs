@@ -238,7 +238,7 @@ public class ButtonController : MonoBehaviour
 
     void SaveImage()
     {
-        string name = "/mnt/sdcard/Bride Wedding Cake_" + System.DateTime.Now.ToString("hhmmssMMddyyyy") + ".png";
+        string name = "/mnt/sdcard/Bride Wedding Cake_" + System.DateTime.Now.ToString("HHmmssMMddyyyy") + ".png";
         File.WriteAllBytes(name, bytes);
         obClose.SetActive(false);
         obOpen.SetActive(true);

@@ -50,7 +50,7 @@ public class CharacterController : MonoBehaviour
                 ani.SetInteger("state", 1);
             }
 
-            if (khoc != null)
+            if (cuoi != null)
             {
                 cuoi.Stop();
             }
@@ -84,7 +84,7 @@ public class CharacterController : MonoBehaviour
             Animator ani = obKhoc[1].GetComponent<Animator>();
             ani.SetInteger("state", 0);
         }
-        if (khoc != null)
+        if (cuoi != null)
         {
             cuoi.Stop();
         }

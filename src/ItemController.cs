@@ -90,7 +90,7 @@ public class ItemController : MonoBehaviour
 		if(PlayerPrefs.GetInt("Sound") == 0 && playSoundAwake) 
 		{
 			AudioSource source = GetComponent<AudioSource>();
-			this.source.Play();
+			source.Play();
 		}
 
 	}
@@ -330,7 +330,7 @@ public class ItemController : MonoBehaviour
 
 		ChangeZ();
 
-		if(curentState == State.NextHelp)
+		if(nextState == State.NextHelp)
 		{
 			NextHelp();
 		}

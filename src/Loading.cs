@@ -146,6 +146,7 @@ public class Loading : MonoBehaviour {
             Debug.Log("Done Loading");
             CancelInvoke();
             Next();
+            return;
         }
 
         // Once showTime is reached, this is retried every tick until an ad is loaded or loading
