@@ -29,7 +29,7 @@ public class ButtonController : MonoBehaviour
     public GameObject nextButton;
     public AudioSource source;
     public bool help;
-    int a;
+    int scaleDirection;
     private static byte[] bytes;
     public RenderTexture rt;
     public GameObject nextHelp;
@@ -42,7 +42,7 @@ public class ButtonController : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-        a = 1;
+        scaleDirection = 1;
 	}
 	
 	// Update is called once per frame
@@ -53,14 +53,14 @@ public class ButtonController : MonoBehaviour
             Vector3 local = transform.localScale;
             if (local.y >= 1.2f)
             {
-                a = -1;
+                scaleDirection = -1;
             }
             if (local.y <= 1f)
             {
-                a = 1;
+                scaleDirection = 1;
             }
-            local.y = local.y + a*(Time.deltaTime)/3;
-            local.x = local.x + a * (Time.deltaTime) / 3;
+            local.y = local.y + scaleDirection*(Time.deltaTime)/3;
+            local.x = local.x + scaleDirection * (Time.deltaTime) / 3;
             transform.localScale = local;
         }
 	}
@@ -226,9 +226,9 @@ public class ButtonController : MonoBehaviour
         {
             source.Play();
         }
-        Sprite sy = Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0.5f, 0.5f));
+        Sprite photo = Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0.5f, 0.5f));
         obOpen.SetActive(true);
-        obOpen.GetComponent<ImageControl>().Show(sy);
+        obOpen.GetComponent<ImageControl>().Show(photo);
         bytes = tex.EncodeToPNG();
         cam.targetTexture = null;
         RenderTexture.active = null;
