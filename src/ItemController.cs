@@ -38,7 +38,7 @@ public class ItemController : MonoBehaviour
 
 	public bool checkWaiting;
 
-	float ct;
+	float timeWaited;
 
 
 	public bool playSoundAwake;					//Phát âm thanh khi Scene chạy
@@ -134,12 +134,12 @@ public class ItemController : MonoBehaviour
 
 
 		// In this mode stateAnimation is reused as the wait in seconds. ShowObject runs once when
-		// ct reaches it.
+		// timeWaited reaches it.
 		if(checkWaiting && isEnd)
 		{
-			ct += Time.deltaTime;
+			timeWaited += Time.deltaTime;
 
-			if(ct>= stateAnimation)
+			if(timeWaited>= stateAnimation)
 			{
 				ShowObject();
 				checkWaiting = false;
@@ -506,27 +506,27 @@ public class ItemController : MonoBehaviour
 	}
 
 
-	int kn = 1;
+	int ninIndex = 1;
 
 	/// <summary>
-	/// kn steps by 2 per call: hide 1, show 2, then hide 3, show 4. A third call would index 5 and
-	/// needs obAction to have at least 6 entries.
+	/// ninIndex steps by 2 per call: hide 1, show 2, then hide 3, show 4. A third call would index 5
+	/// and needs obAction to have at least 6 entries.
 	/// </summary>
 	void Nin()
 	{
-		obAction[kn].SetActive(false);
+		obAction[ninIndex].SetActive(false);
 
-		kn++;
+		ninIndex++;
 
-		obAction[kn].GetComponent<UseImageControl>().Show(0);
+		obAction[ninIndex].GetComponent<UseImageControl>().Show(0);
 
-		Animator animator = obAction[kn].GetComponent<Animator>();
+		Animator animator = obAction[ninIndex].GetComponent<Animator>();
 		
 		animator.SetInteger("state",0);
 
-		kn++;
+		ninIndex++;
 
-		if(kn > 4)
+		if(ninIndex > 4)
 		{
 			if(PlayerPrefs.GetInt("Sound") == 0)
 			{
