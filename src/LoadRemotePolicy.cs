@@ -25,7 +25,7 @@ public class LoadRemotePolicy : MonoBehaviour
 	public  string LinkServer;
 	public string LinkServerForEnd;
 	
-    private string StringDataJson;
+    private string StringData;
 	public ParentsControl BtPrivacyShow;
 	
 	
@@ -77,9 +77,9 @@ public class LoadRemotePolicy : MonoBehaviour
         // check for errors
         if (www.error == null)
         {
-            StringDataJson = www.text.ToString();
+            StringData = www.text;
            
-            ParseDataServerEnd(StringDataJson);
+            ParseDataServerEnd(StringData);
         }
     }
 
@@ -119,9 +119,9 @@ public class LoadRemotePolicy : MonoBehaviour
         // check for errors
         if (www.error == null)
         {
-            StringDataJson = www.text.ToString();
+            StringData = www.text;
 			
-           ParseDataServer(StringDataJson);
+           ParseDataServer(StringData);
         }
     }
     /// <summary>
@@ -133,13 +133,12 @@ public class LoadRemotePolicy : MonoBehaviour
         string[] spData = data.Split('|');
         string[] spDataPolicyShow = spData[1].Split('=');
         string[] spDataBtPrivacyShow = spData[0].Split('=');
-		string on ="on";
 		string[] spDataShowTime = spData[3].Split('=');
 		string[] spLoadTime = spData[4].Split('=');
-		string[] sp = spData[2].Split('=');
+		string[] spCaseToUse = spData[2].Split('=');
         // int.Parse throws on non-numeric text, which stops everything that follows, including the
         // policy flags.
-        caseToUse = int.Parse(sp[1]);
+        caseToUse = int.Parse(spCaseToUse[1]);
 		// showTime is read from field [3] and loadTime from field [4].
 		showTime = int.Parse(spDataShowTime[1]);
 		loadTime = int.Parse(spLoadTime[1]);
@@ -159,7 +158,7 @@ public class LoadRemotePolicy : MonoBehaviour
 		////////
 		
 		/// Check popUpPolicy
-        if (spDataPolicyShow[1].Equals(on))
+        if (spDataPolicyShow[1].Equals("on"))
         {
             PolicyShow = PolicyControl.On;
         }
@@ -169,7 +168,7 @@ public class LoadRemotePolicy : MonoBehaviour
         }
 
 
-        if (spDataBtPrivacyShow[1].Equals(on))
+        if (spDataBtPrivacyShow[1].Equals("on"))
         {
             BtPrivacyShow = ParentsControl.On;
         }
