@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 9 to 19: level select, menus, hints, decorating, the end and the small parts.
+/// Level select, menus, hints, decorating, the end and the small parts.
 /// </summary>
 public class PlayTests : GameTest
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 to 8: the first scene, the policy, the home screen, the ads and the loading screen.
+/// The first scene, the policy, the home screen, the ads and the loading screen.
 /// </summary>
 public class StartTests : GameTest
 {
